@@ -1,0 +1,38 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Scena_lore : MonoBehaviour {
+
+	public Texture2D someTexture;	
+	
+	public GUISkin customSkin;
+	public GUISkin customSkin22;
+	public GUISkin customSkin32;
+	
+	void Update () {
+
+	}
+	
+	void OnGUI () {
+		
+		if (TGameManager.instance.isIpad3) {
+			GUI.skin = customSkin32;
+		} else if (TGameManager.instance.isRetina) {
+			GUI.skin = customSkin22;
+		} else {
+			GUI.skin = customSkin;
+		}
+
+		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
+		                         (float) (Screen.height)), someTexture);
+
+		if (GUI.Button(new Rect(Screen.width / 10 * 5.8f,Screen.height / 10 * 8.2f,
+		                        Screen.width * 0.31f, Screen.height * 0.1f), "Ok"))
+		{
+			Application.LoadLevel("Scena_menu");
+		}
+		
+	}
+
+
+}

@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+
+public class TShootManager : MonoBehaviour
+{
+	public Rigidbody projectile1;
+
+	public Rigidbody projectile2;
+
+	public Rigidbody projectile3;
+
+	public Transform shield;
+
+	private void Start ()
+	{
+	}
+
+	private void Update ()
+	{
+	}
+
+	public void Atira (TAtaqueStruct aAtaque)
+	{
+		Rigidbody projectile = null;
+		projectile = aAtaque.projectile;
+		if (projectile == null) {
+			projectile = this.GetProjetil (aAtaque.projetil);
+		}
+		if (projectile == null) {
+			return;
+		}
+		Rigidbody o = (Rigidbody)UnityEngine.Object.Instantiate (projectile, aAtaque.transfOrigem.position, aAtaque.transfOrigem.rotation);
+		o.velocity = aAtaque.transfOrigem.forward * (aAtaque.speed * 3f);
+		float t = 4f;
+		if (aAtaque.tipo == 1) {
+			t = 2f;
+		}
+		TImpact tImpact = (TImpact)o.gameObject.GetComponent (typeof(TImpact));
+		tImpact.ataqueStruct = aAtaque;
+		if (aAtaque.tipo == 1) {
+			UnityEngine.Object.Destroy (o.gameObject, t);
+		}
+	}
+
+	public Transform AtivaShield (Transform aTrans, TAtaqueStruct aAtaque)
+	{
+		Transform result = (Transform)UnityEngine.Object.Instantiate (this.shield, aTrans.position, aTrans.rotation);
+		Transform transform = result.FindChild ("Dometracks");
+		TImpact tImpact = (TImpact)transform.gameObject.GetComponent (typeof(TImpact));
+		tImpact.ataqueStruct = aAtaque;
+		return result;
+	}
+
+	private Rigidbody GetProjetil (int aTipo)
+	{
+		if (aTipo == 1) {
+			return this.projectile1;
+		}
+		if (aTipo == 2) {
+			return this.projectile2;
+		}
+		if (aTipo == 3) {
+			return this.projectile3;
+		}
+		return null;
+	}
+}
