@@ -34,8 +34,8 @@ public class Scena_enter : MonoBehaviour {
 
 	void  Start () {
 
-		TGameManager.instance.isRetina = TGameUtil.GetIsRetina();
-		TGameManager.instance.isIpad3 = TGameUtil.GetIsPad3();
+		TGameManager.instance.isRetina = TUtil.GetIsRetina();
+		TGameManager.instance.isIpad3 = TUtil.GetIsPad3();
 
 		TGameManager.instance.xpBotFator = xpBotFator;
 		TGameManager.instance.xpBotFatorMax = xpBotFatorMax;

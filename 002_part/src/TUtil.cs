@@ -30,4 +30,14 @@ public class TUtil
 		float num2 = (float)Screen.height * num / 100f;
 		return num2;
 	}
+
+	public static bool GetIsPad3 ()
+	{
+		return Screen.width >= 2048;
+	}
+
+	public static bool GetIsRetina ()
+	{
+		return Screen.width >= 960;
+	}
 }

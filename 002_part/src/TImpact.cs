@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TImpact : MonoBehaviour
+{
+	public TAtaqueStruct ataqueStruct;
+}
