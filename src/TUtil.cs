@@ -4,8 +4,7 @@ public class TUtil
 {
 	public static float GetValorFromPercent (float aValorMain, float aPercent)
 	{
-		float num = aValorMain * aPercent / 100f;
-		return num;
+		return aValorMain * aPercent / 100f;
 	}
 
 	public static float GetPercent (float aValor, float aValorMain)
@@ -13,22 +12,19 @@ public class TUtil
 		if (aValorMain == 0f) {
 			return 0f;
 		}
-		float num = aValor * 100f / aValorMain;
-		return num;
+		return aValor * 100f / aValorMain;
 	}
 
 	public static float GetPixelRelativeW (float aPixel)
 	{
-		float num = aPixel * 100f / 1024f;
-		float num2 = (float)Screen.width * num / 100f;
-		return num2;
+		float percent = aPixel * 100f / 1024f;
+		return Screen.width * percent / 100f;
 	}
 
 	public static float GetPixelRelativeH (float aPixel)
 	{
-		float num = aPixel * 100f / 768f;
-		float num2 = (float)Screen.height * num / 100f;
-		return num2;
+		float percent = aPixel * 100f / 768f;
+		return Screen.height * percent / 100f;
 	}
 
 	public static bool GetIsPad3 ()
