@@ -21,32 +21,31 @@ public class TShootManager : MonoBehaviour
 
 	public void Atira (TAtaqueStruct aAtaque)
 	{
-		Rigidbody projectile = null;
-		projectile = aAtaque.projectile;
+		Rigidbody projectile = aAtaque.projectile;
 		if (projectile == null) {
 			projectile = this.GetProjetil (aAtaque.projetil);
 		}
 		if (projectile == null) {
 			return;
 		}
-		Rigidbody o = (Rigidbody)UnityEngine.Object.Instantiate (projectile, aAtaque.transfOrigem.position, aAtaque.transfOrigem.rotation);
-		o.velocity = aAtaque.transfOrigem.forward * (aAtaque.speed * 3f);
-		float t = 4f;
+		Rigidbody shot = (Rigidbody)UnityEngine.Object.Instantiate (projectile, aAtaque.transfOrigem.position, aAtaque.transfOrigem.rotation);
+		shot.velocity = aAtaque.transfOrigem.forward * (aAtaque.speed * 3f);
+		float lifeTime = 4f;
 		if (aAtaque.tipo == 1) {
-			t = 2f;
+			lifeTime = 2f;
 		}
-		TImpact tImpact = (TImpact)o.gameObject.GetComponent (typeof(TImpact));
+		TImpact tImpact = (TImpact)shot.gameObject.GetComponent (typeof(TImpact));
 		tImpact.ataqueStruct = aAtaque;
 		if (aAtaque.tipo == 1) {
-			UnityEngine.Object.Destroy (o.gameObject, t);
+			UnityEngine.Object.Destroy (shot.gameObject, lifeTime);
 		}
 	}
 
 	public Transform AtivaShield (Transform aTrans, TAtaqueStruct aAtaque)
 	{
 		Transform result = (Transform)UnityEngine.Object.Instantiate (this.shield, aTrans.position, aTrans.rotation);
-		Transform transform = result.FindChild ("Dometracks");
-		TImpact tImpact = (TImpact)transform.gameObject.GetComponent (typeof(TImpact));
+		Transform dome = result.FindChild ("Dometracks");
+		TImpact tImpact = (TImpact)dome.gameObject.GetComponent (typeof(TImpact));
 		tImpact.ataqueStruct = aAtaque;
 		return result;
 	}
