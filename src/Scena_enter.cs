@@ -87,8 +87,7 @@ public class Scena_enter : MonoBehaviour {
 			GUI.skin = customSkin;
 		}
 		
-		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
-		                         (float) (Screen.height)), someTexture);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), someTexture);
 		
 		if (GUI.Button(new Rect(Screen.width / 10 * 3.5f,Screen.height / 10 * 8.5f,
 		                        Screen.width * 0.31f, Screen.height * 0.1f), "Start"))

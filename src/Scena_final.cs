@@ -27,8 +27,7 @@ public class Scena_final : MonoBehaviour {
 			GUI.skin = customSkin;
 		}
 
-		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
-		                         (float) (Screen.height)), someTexture);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), someTexture);
 
 		
 		// Screen.width / 10 is integer division, so on an 805-pixel screen the left edge is 80 *

@@ -23,11 +23,10 @@ public class Scena_instruct : MonoBehaviour {
 			GUI.skin = customSkin;
 		}
 		
-		GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
-		                         (float) (Screen.height)), someTexture);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), someTexture);
 		
 		// Integer division gives a left edge of one tenth of the width rounded down.
-		if (GUI.Button(new Rect((float) (Screen.width / 10 * 1),Screen.height / 10 * 8.1f,
+		if (GUI.Button(new Rect(Screen.width / 10 * 1,Screen.height / 10 * 8.1f,
 		                        Screen.width * 0.31f, Screen.height * 0.1f), "ok"))
 		{
 			Application.LoadLevel("Scena_menu");

@@ -55,8 +55,7 @@ public class Scena_load : MonoBehaviour {
 				SkillsBG = (Texture2D) Resources.Load("Textures/Loading", typeof(Texture2D));
 			}
 			if (SkillsBG) {
-				GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
-				                         (float) (Screen.height)), SkillsBG);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), SkillsBG);
 			}
 			
 		}

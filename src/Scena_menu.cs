@@ -94,8 +94,7 @@ public class Scena_menu : MonoBehaviour {
 
 		if (!TGameManager.inAppMenu) {
 			
-			GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
-			                         (float) (Screen.height)), someTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), someTexture);
 
 			
 			if (showConfirmaReset) {
@@ -244,8 +243,7 @@ public class Scena_menu : MonoBehaviour {
 			storeTexture = (Texture2D) Resources.Load("Textures/Unlock2", typeof(Texture2D));
 		}
 		if (storeTexture != null) {
-			GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) (Screen.width),
-			                         (float) (Screen.height)), storeTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), storeTexture);
 		}
 
 		GUI.color = Color.black;
