@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class Scena_load : MonoBehaviour {
 
-	private Texture2D SkillsBG;
+	private Texture2D loadingTexture;
 	private bool flagLoad;
 	private float startTime;
 
@@ -35,7 +35,7 @@ public class Scena_load : MonoBehaviour {
 
 				// Dropping the reference lets UnloadUnusedAssets free the loading picture before
 				// the next scene loads.
-				SkillsBG = null;
+				loadingTexture = null;
 
 				Resources.UnloadUnusedAssets();
 
@@ -51,11 +51,11 @@ public class Scena_load : MonoBehaviour {
 		// The picture loads 0.2 seconds in, after the collection done in Start.
 		if (Time.time >= (startTime + 0.2f)) {
 			
-			if (SkillsBG == null) {
-				SkillsBG = (Texture2D) Resources.Load("Textures/Loading", typeof(Texture2D));
+			if (loadingTexture == null) {
+				loadingTexture = (Texture2D) Resources.Load("Textures/Loading", typeof(Texture2D));
 			}
-			if (SkillsBG) {
-				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), SkillsBG);
+			if (loadingTexture) {
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loadingTexture);
 			}
 			
 		}
